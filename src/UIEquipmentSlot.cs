@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Visual representation of an inventory item slot bound to a specific piece of equipment.
+/// </summary>
+
+[AddComponentMenu("NGUI/Examples/UI Equipment Slot")]
+public class UIEquipmentSlot : UIItemSlot
+{
+	public InvEquipment equipment;
+	public InvBaseItem.Slot slot;
+
+	/// <summary>
+	/// With no equipment assigned the slot shows nothing, and Replace hands the item back
+	/// unchanged.
+	/// </summary>
+	protected override InvGameItem observedItem { get { return (equipment != null) ? equipment.GetItem(slot) : null; } }
+
+	protected override InvGameItem Replace (InvGameItem item)
+	{
+		return (equipment != null) ? equipment.Replace(slot, item) : item;
+	}
+}
