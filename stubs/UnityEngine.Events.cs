@@ -1,0 +1,25 @@
+// Engine stand-in: UnityEngine.Events, an event that calls its listeners in order.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public class UnityEvent
+	{
+		List<UnityAction> listeners = new List<UnityAction>();
+
+		public void AddListener(UnityAction call)
+		{
+			listeners.Add(call);
+		}
+
+		public void Invoke()
+		{
+			foreach (UnityAction call in listeners.ToArray())
+			{
+				call();
+			}
+		}
+	}
+}
