@@ -4,7 +4,7 @@ using Xunit;
 
 public class InventoryTests
 {
-	static UIEquipmentSlot Slot(List<UIEquipmentSlot> slots, InvBaseItem.Slot kind)
+	static UIEquipmentSlot Click(List<UIEquipmentSlot> slots, InvBaseItem.Slot kind)
 	{
 		UIEquipmentSlot found = slots.Find(s => s.slot == kind);
 		found.gameObject.SendMessage("OnClick");
@@ -70,11 +70,11 @@ public class InventoryTests
 	{
 		List<UIEquipmentSlot> slots = Scene.UIEquipmentSlots(new int[] { 1 });
 
-		UIEquipmentSlot weapon = Slot(slots, InvBaseItem.Slot.Weapon);
+		UIEquipmentSlot weapon = Click(slots, InvBaseItem.Slot.Weapon);
 		Assert.Equal("", weapon.label.text);
 		Assert.Equal("Sword", UIItemSlot.cursorItem.name);
 
-		Slot(slots, InvBaseItem.Slot.Weapon);
+		Click(slots, InvBaseItem.Slot.Weapon);
 		Assert.Equal("Sword", weapon.label.text);
 		Assert.Null(UIItemSlot.cursorItem);
 	}
@@ -84,8 +84,8 @@ public class InventoryTests
 	{
 		List<UIEquipmentSlot> slots = Scene.UIEquipmentSlots(new int[] { 1, 3 });
 
-		Slot(slots, InvBaseItem.Slot.Shield);
-		UIEquipmentSlot weapon = Slot(slots, InvBaseItem.Slot.Weapon);
+		Click(slots, InvBaseItem.Slot.Shield);
+		UIEquipmentSlot weapon = Click(slots, InvBaseItem.Slot.Weapon);
 		Assert.Equal("Sword", weapon.label.text);
 		Assert.Equal("Shield", UIItemSlot.cursorItem.name);
 	}
