@@ -82,17 +82,17 @@ public class ShowPic : MonoBehaviour, IBeginDragHandler, IEndDragHandler
             sRect.horizontalNormalizedPosition = Mathf.Lerp(sRect.horizontalNormalizedPosition, targethorizontal, Time.deltaTime * smoothing);
         }
 
-        timer += Time.deltaTime;
+        timer = isDrag ? 0 : timer + Time.deltaTime;
         if(timer >= 3)
         {
             timer = 0;
-            // Auto-advance cycles through pages 0 to 2 only, whatever dotCount is.
+            // Auto-advance cycles through every page and wraps to the first.
             index++;
-            if (index > 2)
+            if (index > dotCount - 1)
             {
                 index = 0;
             }
-            for(int i = 0; i < 3; i++)
+            for(int i = 0; i < dotCount; i++)
             {
                 index_dot[i].transform.Find("dot").gameObject.SetActive(false);
             }

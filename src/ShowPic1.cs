@@ -70,17 +70,17 @@ public class ShowPic1 : MonoBehaviour, IBeginDragHandler, IEndDragHandler
             sRect.horizontalNormalizedPosition = Mathf.Lerp(sRect.horizontalNormalizedPosition, targethorizontal, Time.deltaTime * smoothing);
         }
 
-        timer += Time.deltaTime;
+        timer = isDrag ? 0 : timer + Time.deltaTime;
         if(timer >= 3)
         {
             timer = 0;
-            // Auto-advance cycles through pages 0 to 2 only, so dot needs at least three entries.
+            // Auto-advance cycles through every page and wraps to the first.
             index++;
-            if (index > 2)
+            if (index > dotCount - 1)
             {
                 index = 0;
             }
-            for(int i = 0; i < 3; i++)
+            for(int i = 0; i < dot.Length; i++)
             {
                 dot[i].transform.Find("dot").gameObject.SetActive(false);
             }

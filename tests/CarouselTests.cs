@@ -71,17 +71,31 @@ public class CarouselTests
 	}
 
 	[Theory]
+	[InlineData("ShowPic", 4)]
+	[InlineData("ShowPic1", 4)]
+	[InlineData("ShowPic", 2)]
+	[InlineData("ShowPic1", 2)]
+	public void AutoAdvanceVisitsEveryPageAndWraps(string script, int pages)
+	{
+		MonoBehaviour carousel = Carousel(script, pages);
+
+		for (int page = 1; page <= pages; page++)
+		{
+			Scene.Run(carousel.gameObject, 3.1f);
+			Assert.Equal(page % pages, Lit(carousel));
+		}
+	}
+
+	[Theory]
 	[InlineData("ShowPic")]
 	[InlineData("ShowPic1")]
-	public void AutoAdvanceWrapsAfterPageTwo(string script)
+	public void AutoAdvanceFromTheLastPageDimsItsDot(string script)
 	{
 		MonoBehaviour carousel = Carousel(script, 4);
 
-		Scene.Run(carousel.gameObject, 3.1f);
-		Assert.Equal(1, Lit(carousel));
-		Scene.Run(carousel.gameObject, 3.1f);
-		Assert.Equal(2, Lit(carousel));
+		Scene.Drag(carousel, 1);
 		Scene.Run(carousel.gameObject, 3.1f);
 		Assert.Equal(0, Lit(carousel));
+		Assert.False(carousel.transform.Find("Dots").GetChild(3).Find("dot").gameObject.activeSelf);
 	}
 }
