@@ -1231,7 +1231,7 @@ namespace DataNetworkTransfer
 
 						// Entries are keyed by idPosition. Two entries with the same position
 						// leave only the last one.
-						dicMission[(int)data.idPosition] = data;
+						dicMission[data.idPosition] = data;
 
 
 
@@ -1486,17 +1486,11 @@ namespace DataNetworkTransfer
 
 						int idObject      					= json10[i]["QuestData"]["idObject"].AsInt;
 
-						int rewardPaymentMoney;
+						int rewardPaymentMoney = json10[i]["QuestData"]["rewardPaymentMoney"].AsInt;
 
-						rewardPaymentMoney = json10[i]["QuestData"]["rewardPaymentMoney"].AsInt;
+						bool rewarded = json10[i]["QuestData"]["rewarded"].AsBool;
 
-						bool rewarded;
-
-						rewarded = json10[i]["QuestData"]["rewarded"].AsBool;
-
-						int oneTimeOffer;
-
-						oneTimeOffer = json10[i]["QuestData"]["oneTimeOffer"].AsInt;
+						int oneTimeOffer = json10[i]["QuestData"]["oneTimeOffer"].AsInt;
 
 
 
@@ -2355,7 +2349,7 @@ namespace DataNetworkTransfer
 
 						// Entries with the same idPosition overwrite each other, and the last one
 						// wins.
-						userDT.dicMission[(int)data.idPosition] = data;
+						userDT.dicMission[data.idPosition] = data;
 
 
 
@@ -2602,17 +2596,11 @@ namespace DataNetworkTransfer
 
 						int idObject      					= json10[i]["QuestData"]["idObject"].AsInt;
 
-						int rewardPaymentMoney;
+						int rewardPaymentMoney = json10[i]["QuestData"]["rewardPaymentMoney"].AsInt;
 
-						rewardPaymentMoney = json10[i]["QuestData"]["rewardPaymentMoney"].AsInt;
+						bool rewarded = json10[i]["QuestData"]["rewarded"].AsBool;
 
-						bool rewarded;
-
-						rewarded = json10[i]["QuestData"]["rewarded"].AsBool;
-
-						int oneTimeOffer;
-
-						oneTimeOffer = json10[i]["QuestData"]["oneTimeOffer"].AsInt;
+						int oneTimeOffer = json10[i]["QuestData"]["oneTimeOffer"].AsInt;
 
 						// Built through createQuestData with the same nine values that ToJsonClass
 						// writes.
