@@ -18,7 +18,7 @@ public class AddImage : MonoBehaviour {
 	private Button btn;  
 	void Start () {
 		for (int i = 0; i < count; i++) {
-			GameObject go = Instantiate(image) as GameObject;
+			GameObject go = Instantiate(image);
 			// Rows alternate backgrounds by index parity: even rows get lan1, odd rows lan2.
 			if(i%2==0){
 				go.GetComponent<Image>().sprite=lan1;

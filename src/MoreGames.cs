@@ -64,7 +64,7 @@ public class MoreGames : MonoBehaviour
 
 		count = icon_sprite.Length;  
 		for (int i = 0; i < count; i++) {
-			GameObject go = Instantiate(image) as GameObject;  
+			GameObject go = Instantiate(image);  
 			if(i%2==0){
 				go.GetComponent<Image>().sprite=lan1;
 			}else{

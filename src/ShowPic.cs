@@ -38,7 +38,7 @@ public class ShowPic : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
         for(int i = 0; i < dotCount; i++)
         {
-            GameObject go = Instantiate(dot) as GameObject;
+            GameObject go = Instantiate(dot);
             go.name = "dot" + i;
             go.transform.parent = parent;
             go.transform.localPosition = Vector3.zero;
